@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SettingManager : MonoSingleton<SettingManager>
+{
+    AudioSource[] sources = null;
+    public Slider slider;
+    public Text volumeText;
+
+    public void Init()
+    {
+        int v = PlayerPrefs.GetInt("VOLUME", 100);
+        sources = FindObjectsOfType<AudioSource>();
+        SetVolume(v);
+    }
+
+    private void OnEnable()
+    {
+        int v = PlayerPrefs.GetInt("VOLUME");
+        slider.value = v;
+        volumeText.text = v.ToString();
+    }
+
+    public void SetMasterVolume(float v)
+    {
+        int vv = (int)v;
+        PlayerPrefs.SetInt("VOLUME", vv);
+        volumeText.text = vv.ToString();
+        SetVolume(vv);
+    }
+
+    private void SetVolume(int v)
+    {
+        if (sources != null)
+        {
+            foreach (var s in sources)
+            {
+                s.volume = (float)v / 100f;
+            }
+        }
+    }
+}

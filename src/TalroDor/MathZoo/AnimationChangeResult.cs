@@ -1,0 +1,13 @@
+using TalroDor.MathZoo;
+using UnityEngine;
+
+namespace TalroDor.MathZoo
+{
+    public class AnimationChangeResult : MonoBehaviour
+    {
+        public void DOAnim()
+        {
+
+        }
+    }
+}
