@@ -16,7 +16,7 @@ public class SettingManager : MonoSingleton<SettingManager>
 
     private void OnEnable()
     {
-        int v = PlayerPrefs.GetInt("VOLUME");
+        int v = PlayerPrefs.GetInt("VOLUME", 100);
         slider.value = v;
         volumeText.text = v.ToString();
     }

@@ -1,0 +1,7 @@
+namespace TalroDor.MathZoo
+{
+    public class MenuLogic : Singleton<MenuLogic>
+    {
+        public bool showMainMenu = true;
+    }
+}
