@@ -18,9 +18,7 @@ public class PlayerData
 
 public class LeaderBoardManager : NetworkBehaviour
 {
-    [SyncVar]
     private int scoreRank = -1;
-    [SyncVar]
     private int totalPeople = -1;
 
     public Text rankText;
@@ -137,9 +135,7 @@ public class LeaderBoardManager : NetworkBehaviour
         }
 
         pIndex = scores.IndexOf(playerData);
-        scoreRank = pIndex + 1;
-
-        totalPeople = scores.Count;
+        RpcRefreshRank(playerID, pIndex + 1, scores.Count);
         SaveFile();
     }
 
@@ -248,8 +244,7 @@ public class LeaderBoardManager : NetworkBehaviour
             SaveFile();
         }
 
-        scoreRank = pIndex + 1;
-        totalPeople = scores.Count;
+        RpcRefreshRank(playerID, pIndex + 1, scores.Count);
     }
 
     /// <summary>

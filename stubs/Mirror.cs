@@ -5,10 +5,6 @@ using UnityEngine;
 
 namespace Mirror
 {
-    public class SyncVarAttribute : Attribute
-    {
-    }
-
     public class CommandAttribute : Attribute
     {
         public bool requiresAuthority = true;

@@ -74,17 +74,20 @@ public class GameTests : SceneTest
 public class LeaderboardTests : SceneTest
 {
     [Fact]
-    public void PlayersRankBestFirstKeepTheirBestAndALaterServerStartLoadsThem()
+    public void PlayersRankBestFirstKeepTheirBestSeeOnlyTheirOwnRankAndALaterServerStartLoadsThem()
     {
         Network(isServer: true);
         var board = Board();
         root.SetActive(true);
         Run(1);
         board.CmdUploadScore("a", 5);
-        board.CmdUploadScore("b", 4);
+        board.CmdUploadScore("me", 4);
         Assert.Equal((2, 2), (board.GetRank(), board.GetTotal()));
-        board.CmdUploadScore("a", 3);
-        Assert.Equal((1, 2), (board.GetRank(), board.GetTotal()));
+        board.CmdUploadScore("b", 6);
+        board.CmdRefreshRank("a");
+        Assert.Equal((2, 2), (board.GetRank(), board.GetTotal()));
+        board.CmdUploadScore("me", 3);
+        Assert.Equal((3, 3), (board.GetRank(), board.GetTotal()));
         Host.Unload();
 
         NewScene();
@@ -92,8 +95,8 @@ public class LeaderboardTests : SceneTest
         board = Board();
         root.SetActive(true);
         Run(1);
-        board.CmdRefreshRank("b");
-        Assert.Equal((2, 2), (board.GetRank(), board.GetTotal()));
+        board.CmdRefreshRank("me");
+        Assert.Equal((3, 3), (board.GetRank(), board.GetTotal()));
     }
 
     [Fact]
