@@ -81,13 +81,13 @@ public class LeaderboardTests : SceneTest
         root.SetActive(true);
         Run(1);
         board.CmdUploadScore("a", 5);
-        board.CmdUploadScore("me", 4);
-        Assert.Equal((2, 2), (board.GetRank(), board.GetTotal()));
-        board.CmdUploadScore("b", 6);
+        board.CmdUploadScore("me", 6);
+        Assert.Equal((1, 2), (board.GetRank(), board.GetTotal()));
+        board.CmdUploadScore("b", 7);
         board.CmdRefreshRank("a");
-        Assert.Equal((2, 2), (board.GetRank(), board.GetTotal()));
-        board.CmdUploadScore("me", 3);
-        Assert.Equal((3, 3), (board.GetRank(), board.GetTotal()));
+        Assert.Equal((1, 2), (board.GetRank(), board.GetTotal()));
+        board.CmdUploadScore("me", 4);
+        Assert.Equal((2, 3), (board.GetRank(), board.GetTotal()));
         Host.Unload();
 
         NewScene();
@@ -96,7 +96,7 @@ public class LeaderboardTests : SceneTest
         root.SetActive(true);
         Run(1);
         board.CmdRefreshRank("me");
-        Assert.Equal((3, 3), (board.GetRank(), board.GetTotal()));
+        Assert.Equal((2, 3), (board.GetRank(), board.GetTotal()));
     }
 
     [Fact]
