@@ -35,7 +35,7 @@ public class SettingManager : MonoSingleton<SettingManager>
         {
             foreach (var s in sources)
             {
-                s.volume = (float)v / 100f;
+                s.volume = v / 100f;
             }
         }
     }

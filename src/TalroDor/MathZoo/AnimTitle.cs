@@ -30,11 +30,11 @@ namespace TalroDor.MathZoo
                 int childCount = transform.childCount;
                 for (int i = 0; i < childCount; i++)
                 {
-                    float xDelay = (float)i * 0.05f * 5f;
+                    float xDelay = i * 0.05f * 5f;
                     transform.GetChild(i).DOScale(Vector3.one * scale, d).SetDelay(xDelay).SetEase(Ease.InBounce);
-                    transform.GetChild(i).DOScale(Vector3.one * (1), d).SetDelay(d + xDelay).SetEase(Ease.OutBounce);
+                    transform.GetChild(i).DOScale(Vector3.one, d).SetDelay(d + xDelay).SetEase(Ease.OutBounce);
                 }
-                yield return new WaitForSeconds(1f * (d + childCount * 0.05f * 4f) + 2f);
+                yield return new WaitForSeconds(d + childCount * 0.05f * 4f + 2f);
             }
 
         }
