@@ -31,11 +31,11 @@ namespace TalroDor.MathZoo
         {
             if (!isGood)
             {
-                StartCoroutine(OnbadAswerEventCorout());
+                StartCoroutine(OnBadAnswerEventCorout());
             }
         }
 
-        IEnumerator OnbadAswerEventCorout()
+        IEnumerator OnBadAnswerEventCorout()
         {
             foreach (GameObject go in toActivateIfBadAnswer)
             {
