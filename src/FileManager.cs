@@ -63,13 +63,13 @@ public class FileManager
             string[] files = Directory.GetFiles(path);
             string[] dirs = Directory.GetDirectories(path);
 
-            foreach (string ff in files)
+            foreach (string file in files)
             {
-                DeleteFile(ff);
+                DeleteFile(file);
             }
-            foreach (string dds in dirs)
+            foreach (string dir in dirs)
             {
-                DeleteDirectory(dds);
+                DeleteDirectory(dir);
             }
             Directory.Delete(path);
             File.Delete(path + ".meta");

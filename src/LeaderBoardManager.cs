@@ -112,11 +112,11 @@ public class LeaderBoardManager : NetworkBehaviour
 
         if (!hasPlayerData)
         {
-            PlayerData pp = new PlayerData();
-            pp.playerID = playerID;
-            pp.score = score;
-            scores.Add(pp);
-            playerData = pp;
+            PlayerData newPlayer = new PlayerData();
+            newPlayer.playerID = playerID;
+            newPlayer.score = score;
+            scores.Add(newPlayer);
+            playerData = newPlayer;
         }
 
 
@@ -202,15 +202,15 @@ public class LeaderBoardManager : NetworkBehaviour
     }
 
     [ClientRpc]
-    public void RpcRefreshRank(string playerID, int r, int t)
+    public void RpcRefreshRank(string playerID, int rank, int total)
     {
 
         Debug.Log("回调" + playerID);
         if (playerID.CompareTo(deviceID) == 0)
         {
-            Debug.Log("回调" + r.ToString());
-            scoreRank = r;
-            totalPeople = t;
+            Debug.Log("回调" + rank.ToString());
+            scoreRank = rank;
+            totalPeople = total;
         }
     }
 
@@ -236,10 +236,10 @@ public class LeaderBoardManager : NetworkBehaviour
         }
         else
         {
-            PlayerData pp = new PlayerData();
-            pp.playerID = playerID;
-            pp.score = 0;
-            scores.Add(pp);
+            PlayerData newPlayer = new PlayerData();
+            newPlayer.playerID = playerID;
+            newPlayer.score = 0;
+            scores.Add(newPlayer);
             pIndex = scores.Count - 1;
             SaveFile();
         }

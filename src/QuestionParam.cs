@@ -45,17 +45,17 @@ public class QuestionParam
                 return "*";
             case OperatorType.加减:
                 {
-                    int oo = Random.Range(0, 100);
+                    int roll = Random.Range(0, 100);
                     if (index == 0)
                         return "+";
-                    if (oo < 50) return "+"; else return "-";
+                    if (roll < 50) return "+"; else return "-";
                 }
             case OperatorType.加减乘:
                 {
-                    int oo = Random.Range(0, 100);
+                    int roll = Random.Range(0, 100);
                     if (index == 0)
                         return "*";
-                    if (oo < 50) return "+"; else return "-";
+                    if (roll < 50) return "+"; else return "-";
                 }
             default:
                 return "+";

@@ -23,10 +23,10 @@ public class SettingManager : MonoSingleton<SettingManager>
 
     public void SetMasterVolume(float v)
     {
-        int vv = (int)v;
-        PlayerPrefs.SetInt("VOLUME", vv);
-        volumeText.text = vv.ToString();
-        SetVolume(vv);
+        int volume = (int)v;
+        PlayerPrefs.SetInt("VOLUME", volume);
+        volumeText.text = volume.ToString();
+        SetVolume(volume);
     }
 
     private void SetVolume(int v)
