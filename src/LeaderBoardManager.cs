@@ -229,7 +229,6 @@ public class LeaderBoardManager : NetworkBehaviour
             }
         }
 
-        pIndex = -1;
         if(hasPlayerData)
         {
             pIndex = scores.IndexOf(playerData);
